@@ -40,7 +40,7 @@ public static class Levels {
 		boss.AddComponent<BossDamage>().aura = aura;
 		boss.AddComponent<Enemy>();
 		boss.AddComponent<Animator>();
-		Box<Collider>(boss, 2, 1.5f);
+		Box<Collider>(boss, 6, 1.5f);
 
 		GameObject shot = Prefab("EnemyBall", "EnemyAttack");
 		shot.AddComponent<EnemyBall>();

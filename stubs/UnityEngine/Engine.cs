@@ -114,7 +114,8 @@ namespace UnityEngine {
 			Application.levels[level]();
 		}
 
-		public static void Frame(float deltaTime = 1 / 60f) {
+		public static void Frame() {
+			float deltaTime = 1 / 60f;
 			Time.deltaTime = deltaTime;
 			Time.time += deltaTime;
 			foreach (Rigidbody body in Components<Rigidbody>()) body.transform.position += body.velocity * deltaTime;

@@ -62,7 +62,7 @@ namespace UnityEngine {
 			}
 		}
 
-		public static Object[] FindObjectsOfType(Type type) => GameObject.scene.SelectMany(g => g.components.Prepend<Object>(g)).Where(type.IsInstanceOfType).ToArray();
+		public static Object[] FindObjectsOfType(Type type) => GameObject.scene.Where(type.IsInstanceOfType).ToArray();
 	}
 
 	public class GameObject : Object {

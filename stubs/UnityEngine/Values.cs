@@ -99,9 +99,9 @@ namespace UnityEngine {
 		public Vector2 position, deltaPosition;
 	}
 
-	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+	public enum TouchPhase { Began, Moved }
 
 	public enum KeyCode { A, S }
 
-	public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
+	public enum SendMessageOptions { DontRequireReceiver }
 }

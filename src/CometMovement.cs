@@ -30,7 +30,7 @@ public class CometMovement : MonoBehaviour
 	// Use this for initialization
 	void Start () 
 	{
-		// Each new comet rebuilds the shared pattern and resets the correct flag.
+		// Each new comet rebuilds the shared pattern and resets the match index and the correct flag.
 		Initialize (3);
 		CreateSpheres ();
 	}
@@ -66,6 +66,7 @@ public class CometMovement : MonoBehaviour
 	public static void Initialize(int tamanho)
 	{
 		correct = true;
+		indexPatron = 0;
 		patronColores = new int[tamanho];
 		string cadena = string.Empty;
 		for (int i = 0; i < tamanho; i++) 

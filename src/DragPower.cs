@@ -49,10 +49,9 @@ public class DragPower : MonoBehaviour {
 			// The force vector points from the orb to the cursor, so farther releases throw
 			// harder.
 			Vector3 force = Camera.main.ScreenToWorldPoint(Input.mousePosition) - itemSelected.transform.position;
-			force.z = itemSelected.transform.position.z;
-			// Multiplying by the frame time makes the throw strength depend on the frame length of
-			// the release frame.
-			itemSelected.GetComponent<Rigidbody>().AddForce( force  * 10000 * Time.deltaTime);
+			force.z = 0;
+			// A one-frame push of fixed strength, as a 60 fps frame gave, not scaled by frame time.
+			itemSelected.GetComponent<Rigidbody>().AddForce( force  * (10000 / 60f));
 			Debug.Log("click up" + itemSelected.name);
 				itemSelected = null;
 		}

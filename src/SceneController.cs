@@ -13,9 +13,8 @@ public class SceneController : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 
-		// GetMouseButton stays true while the button is held, so the same target fires again on
-		// every held frame.
-		if (Input.GetMouseButton(0))
+		// Only the frame the button goes down, so a held button loads the scene once.
+		if (Input.GetMouseButtonDown(0))
 		{
 			Vector2 temp = new Vector2(Input.mousePosition.x,
 			                           Input.mousePosition.y);

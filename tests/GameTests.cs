@@ -26,6 +26,7 @@ public class GameTests {
 	static float AuraHeight => Find("Aura").transform.localScale.y;
 	static GameObject[] Orbs => new[] { "red", "blue", "yellow" }.SelectMany(GameObject.FindGameObjectsWithTag).ToArray();
 	static float Mask(GameObject orb) => orb.transform.GetChild(1).localScale.x;
+	static string[] Drums => CometMovement.patronColores.Select(value => ((BongoColor)(value - 1)).ToString()).ToArray();
 
 	static void Mouse(Vector3 world, bool down) {
 		Input.SetMouse(Camera.main.WorldToScreenPoint(world), down);
@@ -69,8 +70,14 @@ public class GameTests {
 	public void DrumsInTheCometsColoursRemoveItAndGrowTheirOrbs() {
 		Load("Game");
 		Run(3.1f);
+		Touch(Drums[0]);
+		GameObject.FindGameObjectWithTag("Comet").transform.position = Find("DestroyComets").transform.position;
+		Player.Frame();
+		Find("CometManager").SendMessage("CreateComet", null);
+		Player.Frame();
+		Assert.Equal(0, CometMovement.indexPatron);
 		GameObject comet = GameObject.FindGameObjectWithTag("Comet");
-		string[] drums = CometMovement.patronColores.Select(value => ((BongoColor)(value - 1)).ToString()).ToArray();
+		string[] drums = Drums;
 		GameObject[] orbs = Orbs;
 		float[] masks = orbs.Select(Mask).ToArray();
 		Touch(drums[0]);
@@ -150,11 +157,13 @@ public class GameTests {
 	public void ARestingOrbPressedAndReleasedAboveFliesUpAndBouncesOffTheSides() {
 		Load("Game");
 		Run(0.5f);
+		foreach (GameObject resting in Orbs) resting.transform.position += new Vector3(0, 0, 1);
 		Mouse(Orbs[0].transform.position, true);
 		GameObject orb = Find("DragPower").GetComponent<DragPower>().itemSelected;
 		Assert.True(orb.GetComponent<BallEnergy>().enableTrigger);
 		Mouse(orb.transform.position + new Vector3(0, 5, 0), false);
 		Assert.True(orb.GetComponent<Rigidbody>().velocity.y > 10);
+		Assert.Equal(0, orb.GetComponent<Rigidbody>().velocity.z);
 		orb.transform.position = new Vector3(3.2f, 0, 0);
 		orb.GetComponent<Rigidbody>().velocity = new Vector3(5, 0, 0);
 		Player.Frame();

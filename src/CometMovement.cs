@@ -30,7 +30,7 @@ public class CometMovement : MonoBehaviour
 	// Use this for initialization
 	void Start () 
 	{
-		// Each new comet rebuilds the shared pattern and resets the match index and the correct flag.
+		// Each new comet rebuilds the shared pattern and resets the correct flag.
 		Initialize (3);
 		CreateSpheres ();
 	}

@@ -68,12 +68,10 @@ public class CometMovement : MonoBehaviour
 		correct = true;
 		indexPatron = 0;
 		patronColores = new int[tamanho];
-		string cadena = string.Empty;
 		for (int i = 0; i < tamanho; i++) 
 		{
 			// Values run from 1 to tamanho, so the colour count equals the pattern length.
 			patronColores[i] = Random.Range( 1, tamanho+1 ) ;
-			cadena = cadena + patronColores [i] +" ";
 		}
 	}
 	

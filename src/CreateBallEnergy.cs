@@ -99,7 +99,7 @@ public class CreateBallEnergy : MonoBehaviour {
 				// prefab array needs three entries.
 				int rand =  Random.Range (0, 3);
 				
-				GameObject obj = Instantiate (ballEnergy [rand], randomVec, transform.rotation) as GameObject;
+				Instantiate (ballEnergy [rand], randomVec, transform.rotation);
 			}
 	}
 }

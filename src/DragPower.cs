@@ -68,7 +68,6 @@ public class DragPower : MonoBehaviour {
 						if (hit.collider.tag.Equals("red") || hit.collider.tag.Equals("blue") || hit.collider.tag.Equals("yellow")) {
 							if(hit.collider.GetComponent<Rigidbody>().velocity==Vector3.zero){
 								Vector3 dir = Input.touches[0].deltaPosition;
-								Vector3 screenPoint = Camera.main.ScreenToWorldPoint(new Vector3(dir.x,dir.y,100f));
 								hit.collider.gameObject.GetComponent<Rigidbody>().AddForce( dir * 300);
 								hit.collider.gameObject.GetComponent<BallEnergy>().grow = false;
 							}
